@@ -152,6 +152,7 @@ public class GUI_Script : MonoBehaviour {
     {
         if (PlayerPrefs.GetString("Sound", "True") == "True")
         {
+            GetComponent<AudioSource>().ignoreListenerVolume = true;
             GetComponent<AudioSource>().Play();
         }
         pauseScene();
