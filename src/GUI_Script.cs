@@ -107,7 +107,7 @@ public class GUI_Script : MonoBehaviour {
 		    Global.isPause = true;
 		    Time.timeScale = 0;
 		    pauseBtn.SetActive(false);
-		    map.gameObject.SetActive(false);
+		    map.SetActive(false);
 		    pauseGame.SetActive(true);
 		    Global.isTouch = false;
 		    controller.SetActive (false);
