@@ -16,7 +16,7 @@ public static class Program {
 		hud.levelFailed.SetActive(false);
 		hud.pauseGame.SetActive(false);
 		hud.playerBody.AddComponent<Animation>();
-		hud.pCam.gameObject.transform.parent = new GameObject("player").transform;
+		hud.pCam.transform.parent = new GameObject("player").transform;
 		Global.gunHitPoint = new GameObject("gun");
 		Global.gunHitPoint.AddComponent<Gun>();
 		Global.gunHitPoint.AddComponent<AudioSource>();
