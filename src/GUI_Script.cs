@@ -49,7 +49,7 @@ public class GUI_Script : MonoBehaviour {
 		if (Global.currentHealth <= 0 && !Global.isFailed) {
 			
 			pCam.enabled = true;
-			pCam.transform.parent.eulerAngles = new Vector3(0, 0, 0);
+			pCam.transform.parent.eulerAngles = Vector3.zero;
 			
 			Global.isPlayerDead = true;
 			pauseBtn.SetActive (false);
