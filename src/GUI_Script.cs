@@ -89,13 +89,13 @@ public class GUI_Script : MonoBehaviour {
 		
 		gameObjects = GameObject.FindGameObjectsWithTag ("Enemy");
 
-        GameObject[] gameObjects1 = GameObject.FindGameObjectsWithTag("Respawn");
+        GameObject[] respawns = GameObject.FindGameObjectsWithTag("Respawn");
 
         for (var i = 0; i < gameObjects.Length; i++)
             Destroy(gameObjects[i]);
 
-        for (var i = 0; i < gameObjects1.Length; i++)
-            Destroy(gameObjects1[i]);
+        for (var i = 0; i < respawns.Length; i++)
+            Destroy(respawns[i]);
 
     }
 
